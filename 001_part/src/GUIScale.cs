@@ -35,8 +35,7 @@ inset.x = (float)offsetX;
 ((UnityEngine.GUITexture)GetComponent(typeof(UnityEngine.GUITexture))).pixelInset = inset;
 }
 {
-// The vertical offset is also half the scaled width, not the height.
-double offsetY = (bound/-2);
+double offsetY = (UnityEngine.Screen.width/targetWidth*targetBoundsH/-2);
 UnityEngine.Rect inset = ((UnityEngine.GUITexture)GetComponent(typeof(UnityEngine.GUITexture))).pixelInset;
 inset.y = (float)offsetY;
 ((UnityEngine.GUITexture)GetComponent(typeof(UnityEngine.GUITexture))).pixelInset = inset;

@@ -389,6 +389,7 @@ public class GraphicalUserInterface : MonoBehaviour {
 		
 		//Initialize Variables
 		Score = 0;
+		NewHighscore = false;
 		
 		//Initialize Walls
 		w1.loadStartPos();
