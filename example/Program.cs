@@ -71,7 +71,7 @@ static class Program
 
     static Vector2 Centre(string name)
     {
-        Rect rect = Find(name).GetComponent<GUITexture>().screenRect;
+        Rect rect = Find(name).GetComponent<GUITexture>().GetScreenRect();
         return new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
     }
 
@@ -104,7 +104,7 @@ static class Program
             GUIText text = g.GetComponent<GUIText>();
             if (texture != null && texture.enabled)
             {
-                Rect r = texture.screenRect;
+                Rect r = texture.GetScreenRect();
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1}] at ({2:0}, {3:0}) size {4:0}x{5:0}", g.name, texture.texture.name, r.x, r.y, r.width, r.height));
             }
             else if (text != null && text.enabled)

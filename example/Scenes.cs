@@ -42,35 +42,22 @@ static class Scenes
         return guiText;
     }
 
-    static ButtonScript Button(string name, string tag, float x, float y, string action)
+    // A button script (ButtonScript, ToggleButtonScript or ShopButtonScript) on its texture, with its action.
+    static dynamic Button<T>(string name, string tag, float x, float y, string action) where T : MonoBehaviour, new()
     {
         GUITexture texture = Texture(name, tag, x, y, 100, 50);
-        ButtonScript button = texture.gameObject.AddComponent<ButtonScript>();
+        dynamic button = texture.gameObject.AddComponent<T>();
         button.normal = texture.texture;
         button.pressed = new Texture(name + " pressed");
         button.Action = action;
         return button;
     }
 
-    static ToggleButtonScript Toggle(string name, string tag, float x, float y, string action)
-    {
-        GUITexture texture = Texture(name, tag, x, y, 100, 50);
-        ToggleButtonScript toggle = texture.gameObject.AddComponent<ToggleButtonScript>();
-        toggle.normal = texture.texture;
-        toggle.pressed = new Texture(name + " pressed");
-        toggle.Action = action;
-        return toggle;
-    }
-
     static GUITexture ShopButton(string name, float x, float y, string action)
     {
-        GUITexture texture = Texture(name, "InShopComponent", x, y, 100, 50);
-        ShopButtonScript button = texture.gameObject.AddComponent<ShopButtonScript>();
-        button.normal = texture.texture;
-        button.pressed = new Texture(name + " pressed");
+        ShopButtonScript button = Button<ShopButtonScript>(name, "InShopComponent", x, y, action);
         button.lockTexture = new Texture(name + " lock");
-        button.Action = action;
-        return texture;
+        return button.guiTexture;
     }
 
     static void Intro()
@@ -161,33 +148,33 @@ static class Scenes
 
         // Menu
         Texture("Logo", "InMenuComponent", 0.5f, 0.75f, 240, 100).gameObject.AddComponent<GUIScale>();
-        Button("Play", "InMenuComponent", 0.5f, 0.6f, "toGame");
-        Button("Scores", "InMenuComponent", 0.5f, 0.5f, "toScore");
-        Button("Shop", "InMenuComponent", 0.5f, 0.4f, "toShop");
-        Button("Options", "InMenuComponent", 0.5f, 0.3f, "toOptions");
-        Button("Credits", "InMenuComponent", 0.5f, 0.2f, "toCredits");
-        Button("Tutorial", "InMenuComponent", 0.25f, 0.08f, "showTutorial");
-        Button("Quit", "InMenuComponent", 0.75f, 0.08f, "Quit");
-        Button("SignIn", "InMenuComponent", 0.12f, 0.92f, "signIn");
-        Button("Submit", "InMenuComponent", 0.37f, 0.92f, "submit");
-        Button("Leaderboard", "InMenuComponent", 0.63f, 0.92f, "showLeaderboard");
-        Button("Achievements", "InMenuComponent", 0.88f, 0.92f, "showAchievements");
+        Button<ButtonScript>("Play", "InMenuComponent", 0.5f, 0.6f, "toGame");
+        Button<ButtonScript>("Scores", "InMenuComponent", 0.5f, 0.5f, "toScore");
+        Button<ButtonScript>("Shop", "InMenuComponent", 0.5f, 0.4f, "toShop");
+        Button<ButtonScript>("Options", "InMenuComponent", 0.5f, 0.3f, "toOptions");
+        Button<ButtonScript>("Credits", "InMenuComponent", 0.5f, 0.2f, "toCredits");
+        Button<ButtonScript>("Tutorial", "InMenuComponent", 0.25f, 0.08f, "showTutorial");
+        Button<ButtonScript>("Quit", "InMenuComponent", 0.75f, 0.08f, "Quit");
+        Button<ButtonScript>("SignIn", "InMenuComponent", 0.12f, 0.92f, "signIn");
+        Button<ButtonScript>("Submit", "InMenuComponent", 0.37f, 0.92f, "submit");
+        Button<ButtonScript>("Leaderboard", "InMenuComponent", 0.63f, 0.92f, "showLeaderboard");
+        Button<ButtonScript>("Achievements", "InMenuComponent", 0.88f, 0.92f, "showAchievements");
         gui.KevinText = Text("KevinText", "Untagged", 0.85f, 0.05f, "");
         gui.KevinText.gameObject.AddComponent<GUIScale>().targetBoundsW = 24;
 
         // Game, pause and game over
-        gui.pauseButton = Toggle("Pause", "InGameComponent", 0.85f, 0.95f, "pause").guiTexture;
+        gui.pauseButton = Button<ToggleButtonScript>("Pause", "InGameComponent", 0.85f, 0.95f, "pause").guiTexture;
         gui.ScoreText = Text("ScoreText", "InGameComponent", 0.5f, 0.95f, "");
         gui.ScoreText2 = Text("ScoreText2", "InGameComponent", 0.5f, 0.95f, "");
         gui.AttentionText = Text("AttentionText", "InGameComponent", 0.5f, 0.65f, "");
         gui.AttentionText2 = Text("AttentionText2", "InGameComponent", 0.5f, 0.65f, "");
         Text("PauseText", "InPauseComponent", 0.5f, 0.6f, "Pause");
-        Button("PauseMenu", "InPauseComponent", 0.2f, 0.8f, "loadMenu");
+        Button<ButtonScript>("PauseMenu", "InPauseComponent", 0.2f, 0.8f, "loadMenu");
         Text("GameOverScore", "InGameOverComponent", 0.5f, 0.6f, "").gameObject.AddComponent<ScoreGameOverScreen>();
         gui.NewHighscoreText = Text("NewHighscoreText", "InGameOverComponent", 0.5f, 0.7f, "new highscore");
         gui.NewHighscoreText2 = Text("NewHighscoreText2", "InGameOverComponent", 0.5f, 0.7f, "new highscore");
-        Button("Retry", "InGameOverComponent", 0.5f, 0.4f, "retry");
-        Button("GameOverMenu", "InGameOverComponent", 0.2f, 0.8f, "toMenu");
+        Button<ButtonScript>("Retry", "InGameOverComponent", 0.5f, 0.4f, "retry");
+        Button<ButtonScript>("GameOverMenu", "InGameOverComponent", 0.2f, 0.8f, "toMenu");
 
         // The explanation elements of the main scene, shown by no screen
         gui.LeftArrowExplanation = Texture("LeftArrowExplanation", "Untagged", 0.25f, 0.5f, 60, 60);
@@ -205,7 +192,7 @@ static class Scenes
         gui.highscore3Text = lines[2];
         gui.highscore4Text = lines[3];
         gui.highscore5Text = lines[4];
-        Button("ScoreMenu", "InScoreComponent", 0.2f, 0.8f, "toMenu");
+        Button<ButtonScript>("ScoreMenu", "InScoreComponent", 0.2f, 0.8f, "toMenu");
 
         // Shop, laid out by GuiMatrix for the screen's size
         GuiMatrix matrix = Make("ShopLayout", "Untagged", 0, 0).AddComponent<GuiMatrix>();
@@ -224,13 +211,13 @@ static class Scenes
         matrix.Item4Pic = Texture("Item4Pic", "InShopComponent", 0, 0, 0, 0);
         ShopButton("Robocorn", 0.5f, 0.1f, "Robocorn");
         gui.ShopItemActive = Texture("ShopItemActive", "InShopComponent", 0.9f, 0.1f, 40, 40);
-        Button("ShopMenu", "InShopComponent", 0.2f, 0.8f, "toMenu");
+        Button<ButtonScript>("ShopMenu", "InShopComponent", 0.2f, 0.8f, "toMenu");
 
         // Options and credits
-        Toggle("Sound", "InOptionsComponent", 0.5f, 0.6f, "sound");
-        Toggle("MovementControl", "InOptionsComponent", 0.5f, 0.5f, "movementcontrol");
-        Button("OptionsMenu", "InOptionsComponent", 0.2f, 0.8f, "toMenu");
+        Button<ToggleButtonScript>("Sound", "InOptionsComponent", 0.5f, 0.6f, "sound");
+        Button<ToggleButtonScript>("MovementControl", "InOptionsComponent", 0.5f, 0.5f, "movementcontrol");
+        Button<ButtonScript>("OptionsMenu", "InOptionsComponent", 0.2f, 0.8f, "toMenu");
         Text("CreditsText", "InCreditsComponent", 0.5f, 0.5f, "Made by the developers");
-        Button("CreditsMenu", "InCreditsComponent", 0.2f, 0.8f, "toMenu");
+        Button<ButtonScript>("CreditsMenu", "InCreditsComponent", 0.2f, 0.8f, "toMenu");
     }
 }

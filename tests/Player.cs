@@ -5,7 +5,7 @@ static class Player
 {
     public static string Prefs(params string[] lines)
     {
-        string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        string file = Path.Combine(AppContext.BaseDirectory, "prefs-" + Guid.NewGuid() + ".txt");
         File.WriteAllLines(file, lines);
         return file;
     }

@@ -37,14 +37,14 @@ namespace UnityEngine
         public Texture texture;
 
         // The element's rect on the screen: its position times the screen's size, moved by the inset.
-        public Rect screenRect
+        public Rect GetScreenRect()
         {
-            get { return new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height); }
+            return new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
         }
 
         public bool HitTest(Vector3 screenPosition)
         {
-            Rect rect = screenRect;
+            Rect rect = GetScreenRect();
             return screenPosition.x >= rect.x && screenPosition.x <= rect.x + rect.width && screenPosition.y >= rect.y && screenPosition.y <= rect.y + rect.height;
         }
     }
