@@ -91,12 +91,14 @@ public class JobTests
     public void PauseFreezesTheRunAndASecondTapResumes()
     {
         string[] screens = Player.Screens(Player.Run(Player.Prefs("ShowExplanation=0"), ToMenu, "tap Play", "wait 60", "tap Pause",
-            "show", "wait 60", "show", "tap Pause", "wait 60", "show"));
+            "show", "wait 60", "show", "tap Pause", "wait 60", "show", "tap Pause", "tap PauseMenu", "show", "tap Play", "wait 60", "show"));
         Assert.Contains("PauseText \"Pause\"", screens[0]);
         Assert.Equal(Line(screens[0], "object Game at"), Line(screens[1], "object Game at"));
         Assert.Equal(Line(screens[0], "object Wall1 "), Line(screens[1], "object Wall1 "));
         Assert.DoesNotContain("PauseText", screens[2]);
         Assert.NotEqual(Line(screens[1], "object Wall1 "), Line(screens[2], "object Wall1 "));
+        Assert.Contains("Play [Play]", screens[3]);
+        Assert.Contains("object Game at (0.00, -5.00, 0.00)", screens[4]);
     }
 
     static string Line(string screen, string start)
@@ -169,8 +171,10 @@ public class JobTests
         string output = Player.Run(prefs, ToMenu, "tap SignIn", "tap Submit", "tap Leaderboard", "tap Achievements");
         Assert.Contains("leaderboard LEADERBOARD_ID_HIGHSCORE: 120", output);
         Assert.Equal("1", Player.Saved(prefs, "loggedInOnce"));
-        string next = Player.Run(prefs, ToMenu, "tap Achievements");
+        string next = Player.Run(prefs, ToMenu, "tap Achievements", "tap SignIn", "tap Leaderboard");
         Assert.Contains("achievements: ACHIEVEMENT_ID_FIRST_GAME, ACHIEVEMENT_ID_SCORE_42, ACHIEVEMENT_ID_SCORE_100", next);
+        Assert.DoesNotContain("leaderboard ", next);
+        Assert.Equal("0", Player.Saved(prefs, "loggedInOnce"));
     }
 
     [Fact]

@@ -13,8 +13,8 @@ targetBoundsH = ((UnityEngine.GUITexture)((UnityEngine.Component)this).GetCompon
 }
 if((UnityEngine.Object)(UnityEngine.GUITexture)((UnityEngine.Component)this).GetComponent((System.Type)(typeof(UnityEngine.GUITexture)))!=(UnityEngine.Object)null){
 {
-// For example, on a 960-wide screen with targetWidth 480 and a 100-wide inset, the width becomes
-// 200 and both offsets become -100.
+// For example, on a 960-wide screen with targetWidth 480 and a 100 by 50 inset, the inset becomes
+// 200 by 100 and the offsets -100 and -50.
 double scaledWidth = (UnityEngine.Screen.width/targetWidth*targetBoundsW);
 UnityEngine.Rect inset = ((UnityEngine.GUITexture)GetComponent(typeof(UnityEngine.GUITexture))).pixelInset;
 // Rect is a struct, so the edited copy has to be assigned back to pixelInset to take effect.

@@ -390,6 +390,7 @@ public class GraphicalUserInterface : MonoBehaviour {
 		//Initialize Variables
 		Score = 0;
 		NewHighscore = false;
+		pause = false;
 		
 		//Initialize Walls
 		w1.loadStartPos();
