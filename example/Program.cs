@@ -119,10 +119,10 @@ static class Program
                     turn.z != 0 ? string.Format(CultureInfo.InvariantCulture, " turned {0:0} degrees", Math.Atan2(turn.z, turn.w) * 360 / Math.PI) : ""));
             }
         }
-        Animator ball = Engine.Objects.Select(g => g.GetComponent<Animator>()).FirstOrDefault(a => a != null && a.name == "Ball");
+        GameObject ball = Engine.Objects.FirstOrDefault(g => g.name == "Ball");
         if (ball != null)
         {
-            Console.WriteLine("  ball " + string.Join(" ", ball.parameters.Select(p => p.Key + "=" + p.Value)));
+            Console.WriteLine("  ball " + string.Join(" ", ball.GetComponent<Animator>().parameters.Select(p => p.Key + "=" + p.Value)));
         }
         Console.WriteLine("  music " + string.Join(" ", Engine.Objects.Where(g => g.name.EndsWith("Music") && g.GetComponent<AudioSource>().isPlaying).Select(g => g.name)));
     }
