@@ -75,7 +75,7 @@ public class RuleTests
         string prefs = Player.Prefs("ShowExplanation=0", "Kevin=13500");
         string bought = Player.Screens(Player.Run(prefs, ToMenu, "tap Shop", "tap 8-Ball", "tap Orange", "tap Gold", "show"))[0];
         Assert.Contains("KevinText \"0\"", bought);
-        Assert.DoesNotContain("Robocorn", bought);
+        Assert.Contains("Robocorn [Robocorn]", bought);
         string[] screens = Player.Screens(Player.Run(prefs, ToMenu, "tap Shop", "show", "tap Robocorn", "tap ShopMenu", "show", "tap Play", "wait 30", "show"));
         Assert.Contains("Robocorn [Robocorn]", screens[0]);
         Assert.Contains("CurrentBall=4", screens[1]);
@@ -87,7 +87,7 @@ public class RuleTests
     public void SignedInPurchasesUnlockTheirAchievementsAndRobocornAtOnce()
     {
         string prefs = Player.Prefs("ShowExplanation=0", "Kevin=13500", "StoreItem2Bought=1", "StoreItem3Bought=1");
-        string output = Player.Run(prefs, ToMenu, "tap SignIn", "tap Shop", "tap Gold", "tap ShopMenu", "tap Shop", "show", "tap ShopMenu", "tap Achievements");
+        string output = Player.Run(prefs, ToMenu, "tap SignIn", "tap Shop", "tap Gold", "show", "tap ShopMenu", "tap Achievements");
         Assert.Contains("Robocorn [Robocorn]", Player.Screens(output)[0]);
         Assert.Contains("achievements: ACHIEVEMENT_ID_SHOP_ITEM, ACHIEVEMENT_ID_ROBOCORN", output);
     }

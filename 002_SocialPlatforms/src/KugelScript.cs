@@ -72,8 +72,7 @@ public class KugelScript : MonoBehaviour
             directionChange = 2;
             if (noDirectionChange == 1)
             {                
-                // An all-zero quaternion is used here as the reset rotation.
-                gameObject.transform.rotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);
+                gameObject.transform.rotation = Quaternion.identity;
             }
             else
             {                
@@ -87,7 +86,7 @@ public class KugelScript : MonoBehaviour
             // skin is active and the game is running.
             if (currentTime <= 0)
             {                             
-                Instantiate(spurRobo, Gui.ball.transform.position, new Quaternion());                                
+                Instantiate(spurRobo, Gui.ball.transform.position, Quaternion.identity);                                
                 currentTime = spawnTime;
             }
             else

@@ -120,6 +120,11 @@ public class ShopButtonScript : MonoBehaviour
         {
             if (Gui.Robocorn)
             {
+                // Gerade freigeschaltet: im offenen Shop sofort zeigen.
+                if (unlocked == false)
+                {
+                    guiTexture.enabled = Gui.Inshop;
+                }
                 unlocked = true;
             }
             else
@@ -202,6 +207,10 @@ public class ShopButtonScript : MonoBehaviour
                                     Gui.Robocorn = true;
                                 }
                             }
+                            else if (PlayerPrefs.HasKey("StoreItem2Bought") && PlayerPrefs.HasKey("StoreItem3Bought") && PlayerPrefs.HasKey("StoreItem4Bought") && PlayerPrefs.GetInt("StoreItem2Bought") == 1 && PlayerPrefs.GetInt("StoreItem3Bought") == 1 && PlayerPrefs.GetInt("StoreItem4Bought") == 1)
+                            {
+                                Gui.Robocorn = true;
+                            }
                         }
                     }
                 }
@@ -237,6 +246,10 @@ public class ShopButtonScript : MonoBehaviour
                                     Gui.Robocorn = true;
                                 }
                             }
+                            else if (PlayerPrefs.HasKey("StoreItem2Bought") && PlayerPrefs.HasKey("StoreItem3Bought") && PlayerPrefs.HasKey("StoreItem4Bought") && PlayerPrefs.GetInt("StoreItem2Bought") == 1 && PlayerPrefs.GetInt("StoreItem3Bought") == 1 && PlayerPrefs.GetInt("StoreItem4Bought") == 1)
+                            {
+                                Gui.Robocorn = true;
+                            }
                         }
                     }
                 }
@@ -266,6 +279,10 @@ public class ShopButtonScript : MonoBehaviour
                                     Social.ReportProgress("ACHIEVEMENT_ID_ROBOCORN", 100.0f, OnUnlockAC);
                                     Gui.Robocorn = true;
                                 }
+                            }
+                            else if (PlayerPrefs.HasKey("StoreItem2Bought") && PlayerPrefs.HasKey("StoreItem3Bought") && PlayerPrefs.HasKey("StoreItem4Bought") && PlayerPrefs.GetInt("StoreItem2Bought") == 1 && PlayerPrefs.GetInt("StoreItem3Bought") == 1 && PlayerPrefs.GetInt("StoreItem4Bought") == 1)
+                            {
+                                Gui.Robocorn = true;
                             }
                         }
                     }

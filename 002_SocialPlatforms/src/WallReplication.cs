@@ -45,15 +45,15 @@ public class WallReplication : MonoBehaviour {
 				// gets x in -2..2 and y of 7 or 8, since the int range excludes 9.
 				if(i != 1 && i != 2)
 				{
-					Instantiate(overlay[i], new Vector3(Random.Range(-2f, 2f), Random.Range(7, 9), 0), new Quaternion(0, 0, 0, 0));
+					Instantiate(overlay[i], new Vector3(Random.Range(-2f, 2f), Random.Range(7, 9), 0), Quaternion.identity);
 				}
 				else if(i == 1)
 				{
-					Instantiate(overlay[i], new Vector3(-2.6f, 9.2f), new Quaternion(0, 0, 0, 0));
+					Instantiate(overlay[i], new Vector3(-2.6f, 9.2f), Quaternion.identity);
 				}
 				else if(i == 2)
 				{
-					Instantiate(overlay[i], new Vector3(2.6f, 9.2f), new Quaternion(0, 0, 0, 0));
+					Instantiate(overlay[i], new Vector3(2.6f, 9.2f), Quaternion.identity);
 				}
 			}
 

@@ -67,6 +67,8 @@ namespace UnityEngine
             this.w = w;
         }
 
+        public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
         // Rotates about z, then x, then y, the angles in degrees.
         public static Quaternion Euler(Vector3 euler)
         {
