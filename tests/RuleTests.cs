@@ -87,7 +87,7 @@ public class RuleTests
     public void SignedInPurchasesUnlockTheirAchievementsAndRobocornAtOnce()
     {
         string prefs = Player.Prefs("ShowExplanation=0", "Kevin=13500", "StoreItem2Bought=1", "StoreItem3Bought=1");
-        string output = Player.Run(prefs, ToMenu, "tap SignIn", "tap Shop", "tap Gold", "show", "tap ShopMenu", "tap Achievements");
+        string output = Player.Run(prefs, ToMenu, "tap SignIn", "tap Shop", "tap Gold", "tap ShopMenu", "tap Shop", "show", "tap ShopMenu", "tap Achievements");
         Assert.Contains("Robocorn [Robocorn]", Player.Screens(output)[0]);
         Assert.Contains("achievements: ACHIEVEMENT_ID_SHOP_ITEM, ACHIEVEMENT_ID_ROBOCORN", output);
     }
