@@ -152,7 +152,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = Quaternion.identity;
 
         // Only Space.World is asked for: the translation is added to the position.
         public void Translate(Vector3 translation, Space relativeTo)
