@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shop entry for one ball skin; Action selects the item, unlocked tracks ownership and name is the
-/// skin id stored in Gui.activeItem and PlayerPrefs "ActiveItem".
+/// Shop entry for one ball skin; Action selects the item, unlocked tracks ownership and itemName is
+/// the skin id stored in Gui.activeItem and PlayerPrefs "ActiveItem".
 /// </summary>
 public class ShopButtonScript : MonoBehaviour
 {
@@ -24,7 +24,7 @@ public class ShopButtonScript : MonoBehaviour
     /// Must match the strings written to Gui.activeItem in Update, otherwise no button ever shows
     /// as selected.
     /// </summary>
-    private string name;
+    private string itemName;
     public bool toggled;
     public bool unlocked;
 
@@ -92,24 +92,24 @@ public class ShopButtonScript : MonoBehaviour
         // name des buttons für einfacheren vergleich mit gui.activeItem
         if (Action.Equals("Item1"))
         {
-            name = "Stone";
+            itemName = "Stone";
 
         }
         else if (Action.Equals("Item2"))
         {
-            name = "8-Ball";
+            itemName = "8-Ball";
         }
         else if (Action.Equals("Item3"))
         {
-            name = "Orange";
+            itemName = "Orange";
         }
         else if (Action.Equals("Item4"))
         {
-            name = "Gold";
+            itemName = "Gold";
         }
         else if (Action.Equals("Robocorn"))
         {
-            name = "Robocorn";
+            itemName = "Robocorn";
         }
     }
 
@@ -147,11 +147,11 @@ public class ShopButtonScript : MonoBehaviour
                 // überprüfen ob das item ausgewählt ist
 
 
-                if (Gui.activeItem != name)
+                if (Gui.activeItem != itemName)
                 {
                     guiTexture.texture = normal;
                 }
-                else if (Gui.activeItem == name)
+                else if (Gui.activeItem == itemName)
                 {
                     guiTexture.texture = pressed;
                 }

@@ -93,7 +93,7 @@ public class ToggleButtonScript : MonoBehaviour {
                 // Pause Button
                 if (Action.Equals("pause"))
                 {
-                    string name = "InPauseComponent";
+                    string pauseTag = "InPauseComponent";
 
                     // Flips pause first, then shows or hides the overlay that matches the new
                     // state.
@@ -108,7 +108,7 @@ public class ToggleButtonScript : MonoBehaviour {
                         // "InPauseComponent" items are enabled while paused.
                         foreach (GUITexture g in FindObjectsOfType(typeof(GUITexture)))
                         {
-                            if (g.gameObject.tag == name)
+                            if (g.gameObject.tag == pauseTag)
                                 g.enabled = false;
                             else if (g.gameObject.tag != "InGameComponent")
                                 g.enabled = false;
@@ -116,7 +116,7 @@ public class ToggleButtonScript : MonoBehaviour {
 
                         foreach (GUIText g in FindObjectsOfType(typeof(GUIText)))
                         {
-                            if (g.gameObject.tag == name)
+                            if (g.gameObject.tag == pauseTag)
                                 g.enabled = false;
                             else if (g.gameObject.tag != "InGameComponent")
                                 g.enabled = false;
@@ -126,7 +126,7 @@ public class ToggleButtonScript : MonoBehaviour {
                     {
                         foreach (GUITexture g in FindObjectsOfType(typeof(GUITexture)))
                         {
-                            if (g.gameObject.tag == name)
+                            if (g.gameObject.tag == pauseTag)
                                 g.enabled = true;
                             else if (g.gameObject.tag != "InGameComponent")
                                 g.enabled = false;
@@ -134,7 +134,7 @@ public class ToggleButtonScript : MonoBehaviour {
 
                         foreach (GUIText g in FindObjectsOfType(typeof(GUIText)))
                         {
-                            if (g.gameObject.tag == name)
+                            if (g.gameObject.tag == pauseTag)
                                 g.enabled = true;
                             else if (g.gameObject.tag != "InGameComponent")
                                 g.enabled = false;
