@@ -369,11 +369,11 @@ public class GraphicalUserInterface : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns x with this object's current y plus offset, raised 20 units per tSN. Example: y -4,
-	/// offset 2, tSN 3 gives -4 + 2 + 60 = 58.
+	/// Returns x with this object's current y plus offset, raised 20 units per timesSetNew. Example:
+	/// y -4, offset 2, timesSetNew 3 gives -4 + 2 + 60 = 58.
 	/// </summary>
-	public Vector3 CalculatePosition (float offset, float x, int tSN){
-		return (new Vector3(x, gameObject.transform.position.y + offset + (tSN * 20)));
+	public Vector3 CalculatePosition (float offset, float x, int timesSetNew){
+		return (new Vector3(x, gameObject.transform.position.y + offset + (timesSetNew * 20)));
 	}
 
 	//Scene Management Methods
