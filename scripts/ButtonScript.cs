@@ -141,7 +141,7 @@ public class ButtonScript : MonoBehaviour {
                     // unauthenticated taps.
                     if (Gui.auth)
                     {   
-                        Social.ReportScore((long)Gui.highscore1, "LEADERBOARD_ID_HIGHSCORE", OnSubmitScore);
+                        Social.ReportScore(Gui.highscore1, "LEADERBOARD_ID_HIGHSCORE", OnSubmitScore);
                     }
                 }else if(Action.Equals("showAchievements")){
                     if(Gui.auth){

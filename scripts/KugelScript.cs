@@ -49,17 +49,14 @@ public class KugelScript : MonoBehaviour
     {
         // kugel drehung
         // wenn seite gewechselt wurde
-        Quaternion target;        
-        Vector3 newPosition = gameObject.transform.position;
-        if (newPosition.x != lastposition.x)
+        if (gameObject.transform.position.x != lastposition.x)
         {
             if (directionChange == 2)
             {                
                 // Tilt in degrees is 300 times the x change this frame; a step of 0.1 gives 30
                 // degrees, leaning against the direction of travel.
                 direction = (gameObject.transform.position.x - lastposition.x) * 300.0f;
-                target = Quaternion.Euler(new Vector3(0.0f, 0.0f, -direction));
-                gameObject.transform.rotation = target;
+                gameObject.transform.rotation = Quaternion.Euler(new Vector3(0.0f, 0.0f, -direction));
                 directionChange = 0;
             }
             directionChange = directionChange + 1;            
