@@ -1,8 +1,5 @@
 namespace UnityEngine.SocialPlatforms
 {
-}
-namespace UnityEngine.SocialPlatforms
-{
 	/// <summary> Distinguishes achievements types. </summary>
 	internal enum GPGACType
 	{
